@@ -9,21 +9,10 @@ namespace WpfApp1
     public partial class Window1 : Window
     {
         /// <summary>
-        /// Callback to the owner with a condition keyword and its value text.
-        /// </summary>
-        public delegate void Send(string value1, string value2);
-        public Send send;
-
-        /// <summary>
         /// r holds the highest character code and l the highest letter number seen in the entered
         /// condition so far.
         /// </summary>
         int r = 0, l = 0;
-
-        public Window1()
-        {
-            InitializeComponent();
-        }
 
         private void Others_Click(object sender, RoutedEventArgs e)
                 {
@@ -214,7 +203,7 @@ namespace WpfApp1
                         send(value1, value2);
                 }
             }
-            else if (point.IsChecked == true && onlyp.Text != "")
+            else if (singlePoint.IsChecked == true && onlyp.Text != "")
             {
                 if (i == 0)
                 {
@@ -402,7 +391,7 @@ namespace WpfApp1
                 value2 = leftl.Text.ToUpper() + rightl.Text.ToUpper();
 
             }
-            else if (point.IsChecked == true && onlyp.Text != "")
+            else if (singlePoint.IsChecked == true && onlyp.Text != "")
             {
                 StringMake(1);
                 value1 = "point";
@@ -576,7 +565,7 @@ namespace WpfApp1
                 send("line", leftl.Text.ToUpper() + rightl.Text.ToUpper());
                 CheckMaxOrMin("line", leftl.Text.ToUpper().ToCharArray()[0] - 64, rightl.Text.ToUpper().ToCharArray()[0] - 64);
             }
-            else if (point.IsChecked == true)
+            else if (singlePoint.IsChecked == true)
             {
 
                 send("point", onlyp.Text.ToUpper());
