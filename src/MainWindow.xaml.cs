@@ -610,7 +610,7 @@ namespace WpfApp1
             rawPostData = rawPostData.ToLower();
             try
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri("http://192.168.198.71:8080"));
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(System.Configuration.ConfigurationManager.AppSettings["ProverUrl"]));
                 request.Method = "POST";
                 request.ContentType = "application/json";
                 request.ProtocolVersion = HttpVersion.Version10;
