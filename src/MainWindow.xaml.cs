@@ -25,7 +25,7 @@ namespace WpfApp1
         Point p1, p2;
         /// <summary>
         /// Counts Run clicks: the first click sends the conditions directly, and later clicks open
-        /// the condition window first so a goal can be appended to st[19].
+        /// the condition window first so a goal can be set in st[19].
         /// </summary>
         int c = 0;
         /// <summary>
@@ -87,13 +87,12 @@ namespace WpfApp1
             {
                 zm[j] = 0;
             }
-            // Only clears the cells the current zoom can reach; with default values h and l run
-            // 15..475 and 15..175, giving cells 0..23 by 0..8.
-            for (int h = bj; h < xc+bj-jg; h += jg)
+            // Clears every cell, also those that the current zoom does not reach.
+            for (int h = 0; h < 50; h++)
             {
-                for (int l = bj; l < yc+bj-jg; l += jg)
+                for (int l = 0; l < 50; l++)
                 {
-                    zb[h / jg, l / jg] = 0;
+                    zb[h, l] = 0;
                 }
             }
             // Clears zm a second time, the same as the loop above.
@@ -250,19 +249,18 @@ namespace WpfApp1
         {
             this.canvas1.Children.Clear();
             Dformat();
-            for (int i = bj; i < xc+bj-jg; i += jg)
+            for (int i = bj; i < xc+bj; i += jg)
             {
-                for (int j = bj; j < yc+bj-jg; j += jg)
+                for (int j = bj; j < yc+bj; j += jg)
                 {
-                    if (zb[i / jg, j / jg] != 0)
+                    if (zb[(i - bj) / jg, (j - bj) / jg] != 0)
                     {
                         System.Windows.Shapes.Path myPath = new System.Windows.Shapes.Path();
                         myPath.Stroke = Brushes.Red;
                         myPath.Fill = Brushes.Red;
                         myPath.StrokeThickness = 0;
                         EllipseGeometry myEllipseGeometry = new EllipseGeometry();
-                        // The centre is the cell's grid coordinate i, not i + jg, so cell n
-                        // appears at bj + n*jg only when bj is a multiple of jg.
+                        // Cell n is the grid point at bj + n*jg.
                         myEllipseGeometry.Center = new Point(i, j);
                         myEllipseGeometry.RadiusX = 5;
                         myEllipseGeometry.RadiusY = 5;
@@ -270,7 +268,7 @@ namespace WpfApp1
                         this.canvas1.Children.Add(myPath);
                         TextBlock t = new TextBlock();
                         // Adding 64 turns letter number 1..26 back into 'A'..'Z'.
-                        t.Text = ((char)(zb[i / jg, j / jg] + 64)).ToString();
+                        t.Text = ((char)(zb[(i - bj) / jg, (j - bj) / jg] + 64)).ToString();
                         Canvas.SetLeft(t, i-15);
                         Canvas.SetBottom(t, -j - 15);
                         this.canvas1.Children.Add(t);
@@ -292,16 +290,16 @@ namespace WpfApp1
                     line.StrokeThickness = 2;
                     // Searches the whole grid for each end letter; if a letter is not found, that
                     // end stays at (0,0).
-                    for (int j = bj; j < xc+bj-jg; j += jg)
+                    for (int j = bj; j < xc+bj; j += jg)
                     {
-                        for (int h = bj; h < yc+bj-jg; h += jg)
+                        for (int h = bj; h < yc+bj; h += jg)
                         {
-                            if (zb[j / jg, h / jg] == (p1 - 64))
+                            if (zb[(j - bj) / jg, (h - bj) / jg] == (p1 - 64))
                             {
                                 line.X1 =j;
                                 line.Y1 = h;
                             }
-                            if (zb[j / jg, h / jg] == (p2 - 64))
+                            if (zb[(j - bj) / jg, (h - bj) / jg] == (p2 - 64))
                             {
                                 line.X2 =j;
                                 line.Y2 =h;
@@ -325,8 +323,8 @@ namespace WpfApp1
         //缩小
         private void Bsmall_Click(object sender, RoutedEventArgs e)
         {
-            // There is no lower bound: with the default step 20, four clicks bring jg to 0 and the
-            // next division by jg throws.
+            // The step stops at 5, the smallest above zero, since the grid divides by it.
+            if (jg <= 5) return;
             jg -= 5;
             yc -= 50;
             xc -= 100;
@@ -363,8 +361,8 @@ namespace WpfApp1
         //删除条件
         private void Bdel_Click(object sender, RoutedEventArgs e)
         {
-            // A list entry has the form "keyword:value"; the value plus its trailing comma is
-            // removed from the first st entry with the same keyword.
+            // A list entry has the form "keyword:value"; the first whole entry "value," is removed
+            // from the first st entry with the same keyword, and a segment from the count.
             if (listin.SelectedIndex != -1)
             {
                 string message = listin.SelectedValue.ToString();
@@ -377,7 +375,9 @@ namespace WpfApp1
                     string t1 = st[i].Substring(0, 10).Trim();
                     if (strlist[0] == t1)
                     {
-                        st[i] = st[i].Replace(strlist[1] + ",", "");
+                        int k = ("," + st[i].Substring(10)).IndexOf("," + strlist[1] + ",");
+                        if (k >= 0) st[i] = st[i].Remove(10 + k, strlist[1].Length + 1);
+                        if (k >= 0 && i == 1) xianshu--;
                         break;
                     }
                 }
@@ -496,6 +496,7 @@ namespace WpfApp1
                     if (t1 == value1)
                     {
                         st[i] += value2 + ",";
+                        if (i == 1) xianshu++;
                         Sread();
                         break;
                     }
@@ -525,13 +526,15 @@ namespace WpfApp1
 
                         dialog = null;
                     }
-                    // Clears the views even if the save dialog was cancelled; st, zb and zm are
-                    // not reset here, so the next redraw restores the old figure.
-                    this.canvas1.Children.Clear();
-                    textin.Text = "";
-                    textout.Text = "";
-                    listin.Items.Clear();
                 }
+                // Clears the views and the problem even if the save dialog was cancelled.
+                this.canvas1.Children.Clear();
+                textin.Text = "";
+                textout.Text = "";
+                listin.Items.Clear();
+                Sformat();
+                Dformat();
+                xianshu = 0;
             }
             else
             {
@@ -539,6 +542,9 @@ namespace WpfApp1
                 textin.Text = "";
                 textout.Text = "";
                 listin.Items.Clear();
+                Sformat();
+                Dformat();
+                xianshu = 0;
             }
         }
         private void Mopenf_Click(object sender, RoutedEventArgs e)
@@ -630,17 +636,20 @@ namespace WpfApp1
                 StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 
                 string st = sr.ReadToEnd();
+                sr.Close();
+                response.Close();
                 textin.Text = st;
                 // Drops the first 24 and the last 2 characters of the reply; a reply shorter than
-                // 26 characters throws, and the empty catch hides it.
+                // 26 characters throws, and the catch shows the error.
                 textout.Text = st.Substring(24, st.Length-26);
 
                 // The reply carries line breaks as the two characters backslash n; they are turned
                 // into real newlines.
                 textout.Text = textout.Text.Replace("\\n", "\n");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                textout.Text = ex.Message;
             }
         }
         public static string ToGB2312(string str)//相关函数，暂时不用
@@ -690,9 +699,8 @@ namespace WpfApp1
         {
             if (value2 != "")
             {
-                // Appends a second padded keyword and value straight after the existing goal text,
-                // with no separator.
-                st[19] += string.Format("{0,-10}", value1) + value2;
+                // The new goal replaces any earlier one after the padded "prove".
+                st[19] = st[19].Substring(0, 10) + string.Format("{0,-10}", value1) + value2;
                 Sread();
             }
         }
@@ -721,11 +729,14 @@ namespace WpfApp1
 
                             dialog = null;
                         }
-                        this.canvas1.Children.Clear();
-                        textin.Text = "";
-                        textout.Text = "";
-                        listin.Items.Clear();
                     }
+                    this.canvas1.Children.Clear();
+                    textin.Text = "";
+                    textout.Text = "";
+                    listin.Items.Clear();
+                    Sformat();
+                    Dformat();
+                    xianshu = 0;
                 }
                 else
                 {
@@ -733,6 +744,9 @@ namespace WpfApp1
                     textin.Text = "";
                     textout.Text = "";
                     listin.Items.Clear();
+                    Sformat();
+                    Dformat();
+                    xianshu = 0;
                 }
             }
             else if (e.KeyStates == Keyboard.GetKeyStates(Key.O) && Keyboard.Modifiers == ModifierKeys.Control)
@@ -779,9 +793,8 @@ namespace WpfApp1
                 fs1.Close();
                 fs1.Dispose();
             }
-            // Opens in append mode, so saving to an existing file adds to its end instead of
-            // replacing it.
-            sw = new StreamWriter(Path, true, Encoding.UTF8);
+            // Overwrites an existing file.
+            sw = new StreamWriter(Path, false, Encoding.UTF8);
             sw.WriteLine(Strings);
             sw.Close();
             sw.Dispose();
@@ -907,9 +920,7 @@ namespace WpfApp1
                             zm[zb[px, py] - 1] =zm[zb[px, py] - 1]+ 1;
                         }
                         xianshu++;
-                        // The first end is found again from the raw p1 with integer rounding,
-                        // which can land in a different cell than px1 and py1.
-                        string st1 = Convert.ToString((char)(zb[((System.Convert.ToInt16(p1.X) - bj + jg / 2) / jg), (System.Convert.ToInt16(p1.Y) - bj + jg / 2) / jg] + 64));
+                        string st1 = Convert.ToString((char)(zb[px1, py1] + 64));
                         string st2 = Convert.ToString((char)(zb[px, py]+64));
                         st[1] += st1+st2+",";
                         p1.X = -1;

@@ -234,8 +234,8 @@ namespace WpfApp1
         //查看r或者l是否比当前最大值大，或是比当前最小值小
         public bool CheckMaxOrMin(string chose, int rr, int ll)
         {
-            if (r < rr && rr != 0)
-                r = rr;
+            if (r < rr + 64 && rr != 0)
+                r = rr + 64;
             if (l < ll && ll != 0)
                 l = ll;
             return true;
@@ -245,11 +245,12 @@ namespace WpfApp1
         //查看r或者l是否比当前最大值大，或是比当前最小值小
         public bool CheckMaxOrMinPP(string chose, string value)
         {
-            string[] Classification = value.Split(',');
+            char[] Classification = value.ToCharArray();
             for (int i = 0; i < Classification.Length; i++)
             {
-                // A part that is empty, as when value is "", makes Substring(0, 1) throw.
-                int rr = Classification[i].Substring(0, 1).ToCharArray()[0];
+                // Every character is read, so letters run together all count; brackets and commas
+                // lie below 'A' and never raise l.
+                int rr = Classification[i];
                 int ll = rr - 64;
                 if (r < rr)
                     r = rr;
@@ -288,7 +289,7 @@ namespace WpfApp1
             else if (midp.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
                 send("midp", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
             else if (conTri.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "" && left.Text != "" && right.Text != "")
-                send("cong", "(" + rpoint.Text.ToUpper() + "," + lpoint.Text.ToUpper() + "," + left.Text.ToUpper() + "," + right.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
+                send("cong", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + left.Text.ToUpper() + "," + right.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
             else if (simTri.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "" && left.Text != "" && right.Text != "")
                 send("simtri", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + left.Text.ToUpper() + "," + right.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
             else if (tc.IsChecked == true)
@@ -303,22 +304,17 @@ namespace WpfApp1
             string value1 = null, value2 = null;
             if (tri.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
             {
-                // StringMake has already sent a condition, and the send at the end sends a second
-                // one.
-                StringMake(0);
                 value1 = "eqtri";
                 value2 = "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")";
 
             }
             else if (tria.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
             {
-                StringMake(1);
                 value1 = "eqa";
                 value2 = "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")";
             }
             else if (para.IsChecked == true && lpoint.Text != "" && rpoint.Text != "")
             {
-                StringMake(1);
                 value1 = "para";
                 value2 = "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + ")";
             }
@@ -469,21 +465,22 @@ namespace WpfApp1
         /// <returns></returns>
         public bool CheckRang(string A, string B, string C)
         {
-            // Each argument needs two characters; each character minus 64 is treated as a
-            // coordinate, so 'A' is 1.
+            // Each argument needs two characters, else the check fails; each character minus 64
+            // is treated as a coordinate, so 'A' is 1.
             double k1, k2;
             int a1, a2, b1, b2, c1, c2;
+            if (A.Length < 2 || B.Length < 2 || C.Length < 2) return false;
             a1 = A.ToCharArray()[0] - 64;
             a2 = A.ToCharArray()[1] - 64;
             b1 = B.ToCharArray()[0] - 64;
             b2 = B.ToCharArray()[1] - 64;
             c1 = C.ToCharArray()[0] - 64;
             c2 = C.ToCharArray()[1] - 64;
-            // Compares the slopes from C to A and from C to B; if a1 equals c1 the slope is an
-            // infinity or NaN, and NaN matches NaN under CompareTo.
+            // Compares the slopes from C to A and from C to B; when a1 and b1 both equal c1 the
+            // three points lie on one vertical line, whatever sign each infinite slope has.
             k1 = (a2 - c2) * 1.0 / (a1 - c1);
             k2 = (b2 - c2) * 1.0 / (b1 - c1);
-            if (k1.CompareTo(k2) == 0)
+            if (k1.CompareTo(k2) == 0 || (a1 == c1 && b1 == c1))
                 return true;
             return false;
         }
@@ -507,20 +504,20 @@ namespace WpfApp1
                 StringMake(0);
 
             }
-            else if (co.IsChecked == true)
+            else if (co.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
             {
 
                 send("col", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
                 // Records only the first letters of the two boxes, as letter numbers.
                 CheckMaxOrMin("col", lpoint.Text.ToUpper().ToCharArray()[0] - 64, rpoint.Text.ToUpper().ToCharArray()[0] - 64);
             }
-            else if (per.IsChecked == true)
+            else if (per.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
             {
 
                 send("perp", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
                 CheckMaxOrMin("perp", lpoint.Text.ToUpper().ToCharArray()[0] - 64, rpoint.Text.ToUpper().ToCharArray()[0] - 64);
             }
-            else if (midp.IsChecked == true)
+            else if (midp.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
             {
 
                 send("midp", "(" + lpoint.Text.ToUpper() + "," + rpoint.Text.ToUpper() + "," + point.Text.ToUpper() + ")");
@@ -553,19 +550,19 @@ namespace WpfApp1
                 send1.send = Recevierhom;
                 send1.ShowDialog();
             }
-            else if (squr.IsChecked == true)
+            else if (squr.IsChecked == true && lpoint.Text != "" && rpoint.Text != "")
             {
 
                 send("squr", lpoint.Text.ToUpper() + rpoint.Text.ToUpper());
                 CheckMaxOrMin("squr", lpoint.Text.ToUpper().ToCharArray()[0] - 64, rpoint.Text.ToUpper().ToCharArray()[0] - 64);
             }
-            else if (line.IsChecked == true)
+            else if (line.IsChecked == true && leftl.Text != "" && rightl.Text != "")
             {
 
                 send("line", leftl.Text.ToUpper() + rightl.Text.ToUpper());
                 CheckMaxOrMin("line", leftl.Text.ToUpper().ToCharArray()[0] - 64, rightl.Text.ToUpper().ToCharArray()[0] - 64);
             }
-            else if (singlePoint.IsChecked == true)
+            else if (singlePoint.IsChecked == true && onlyp.Text != "")
             {
 
                 send("point", onlyp.Text.ToUpper());

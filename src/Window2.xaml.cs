@@ -36,14 +36,15 @@ namespace WpfApp1 {
         private void Added_Click(object sender, RoutedEventArgs e) {
             if (Check())
             {
-                // Convert.ToChar(string) throws unless the text is exactly one character, so a
-                // two-letter entry fails here.
-                int rightns = System.Convert.ToInt16(System.Convert.ToChar(right.Text));
-                int leftns = System.Convert.ToInt16(System.Convert.ToChar(left.Text));
-                if (CheckRC(rightns)&&CheckRC(leftns)) send(rightns - 64, leftns - 64);
-                // The window closes after Check passes even when a letter is rejected, and in that
-                // case the owner gets no callback.
-                this.Close();
+                // A box that holds more than one character counts as 0, which CheckRC rejects.
+                int rightns = right.Text.Length == 1 ? right.Text[0] : 0;
+                int leftns = left.Text.Length == 1 ? left.Text[0] : 0;
+                // The window stays open after a rejected letter, so it can be typed again.
+                if (CheckRC(rightns)&&CheckRC(leftns))
+                {
+                    send(rightns - 64, leftns - 64);
+                    this.Close();
+                }
             } 
         }
     }
