@@ -69,8 +69,8 @@ namespace WpfApp1
             }
         }
         /// <summary>
-        /// Resets st, zm, zb and the click points to an empty problem; it does not touch the
-        /// canvas, the text boxes or xianshu.
+        /// Resets st, zm, zb, xianshu and the click points to an empty problem; it does not touch
+        /// the canvas or the text boxes.
         /// </summary>
         private void Sformat()
         {
@@ -104,6 +104,7 @@ namespace WpfApp1
             p1.Y = -1;
             p2.X = -1;
             p2.Y = -1;
+            xianshu = 0;
         }
 
         /// <summary>
@@ -376,8 +377,11 @@ namespace WpfApp1
                     if (strlist[0] == t1)
                     {
                         int k = ("," + st[i].Substring(10)).IndexOf("," + strlist[1] + ",");
-                        if (k >= 0) st[i] = st[i].Remove(10 + k, strlist[1].Length + 1);
-                        if (k >= 0 && i == 1) xianshu--;
+                        if (k >= 0)
+                        {
+                            st[i] = st[i].Remove(10 + k, strlist[1].Length + 1);
+                            if (i == 1) xianshu--;
+                        }
                         break;
                     }
                 }
@@ -449,8 +453,6 @@ namespace WpfApp1
             dian = 0;
             xian = 0;
             chexiao = 0;
-            // Sformat does not reset the segment count, so it is zeroed here.
-            xianshu = 0;
             bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
             bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
             bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
@@ -534,7 +536,6 @@ namespace WpfApp1
                 listin.Items.Clear();
                 Sformat();
                 Dformat();
-                xianshu = 0;
             }
             else
             {
@@ -544,7 +545,6 @@ namespace WpfApp1
                 listin.Items.Clear();
                 Sformat();
                 Dformat();
-                xianshu = 0;
             }
         }
         private void Mopenf_Click(object sender, RoutedEventArgs e)
@@ -736,7 +736,6 @@ namespace WpfApp1
                     listin.Items.Clear();
                     Sformat();
                     Dformat();
-                    xianshu = 0;
                 }
                 else
                 {
@@ -746,7 +745,6 @@ namespace WpfApp1
                     listin.Items.Clear();
                     Sformat();
                     Dformat();
-                    xianshu = 0;
                 }
             }
             else if (e.KeyStates == Keyboard.GetKeyStates(Key.O) && Keyboard.Modifiers == ModifierKeys.Control)
