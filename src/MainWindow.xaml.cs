@@ -27,12 +27,12 @@ namespace WpfApp1
         /// Counts Run clicks: the first click sends the conditions directly, and later clicks open
         /// the condition window first so a goal can be set in st[19].
         /// </summary>
-        int c = 0;
+        int runCount = 0;
         /// <summary>
-        /// fs marks that the first reset has run; dian, xian and chexiao are the point, line and
-        /// undo modes, and at most one of them is 1 after any button click.
+        /// formatted marks that the first reset has run; dian, xian and chexiao are the point, line
+        /// and undo modes, and at most one of them is 1 after any button click.
         /// </summary>
-        int fs = 0,dian=0,xian=0,chexiao=0;
+        int formatted = 0,dian=0,xian=0,chexiao=0;
         /// <summary>
         /// Each entry is a 10-character left-padded keyword followed by its comma-terminated
         /// values; index 0 holds points, 1 holds segments, and 19 holds the goal.
@@ -62,7 +62,7 @@ namespace WpfApp1
         public MainWindow()
         {
             InitializeComponent();
-            if (fs == 0)
+            if (formatted == 0)
             {
                 Sformat();
                 Dformat();
@@ -82,7 +82,7 @@ namespace WpfApp1
                 // Substring(10) split depends on this width.
                 st[i] = string.Format("{0,-10}",startstr[i]);
             }
-            fs = 1;
+            formatted = 1;
             for (int j = 0; j < 26; j++)
             {
                 zm[j] = 0;
@@ -480,12 +480,12 @@ namespace WpfApp1
         //添加按钮
         private void Badd_Click(object sender, RoutedEventArgs e)
         {
-            Window1 send1 = new Window1();
-            send1.send = Recevie;
-            send1.ShowDialog();
+            Window1 dialog = new Window1();
+            dialog.send = Receive;
+            dialog.ShowDialog();
         }
         //添加条件窗口后调用此函数
-        public void Recevie(string value1, string value2)
+        public void Receive(string value1, string value2)
         {   //从Window1中接受参数
             // An empty value means the dialog sent nothing to add; note the values are appended as
             // "value," to the keyword entry.
@@ -585,13 +585,13 @@ namespace WpfApp1
         //程序运行点击按钮后执行
         private void Mrun_Click(object sender, RoutedEventArgs e)
         {
-            if (c != 0)
+            if (runCount != 0)
             {
-                Window1 send1 = new Window1();
-                send1.send = Recevierun;
-                send1.ShowDialog();
+                Window1 dialog = new Window1();
+                dialog.send = ReceiveRun;
+                dialog.ShowDialog();
             }
-            c++;
+            runCount++;
             Fs();
         }
         /// <summary>
@@ -635,13 +635,13 @@ namespace WpfApp1
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 
-                string st = sr.ReadToEnd();
+                string reply = sr.ReadToEnd();
                 sr.Close();
                 response.Close();
-                textin.Text = st;
+                textin.Text = reply;
                 // Drops the first 24 and the last 2 characters of the reply; a reply shorter than
                 // 26 characters throws, and the catch shows the error.
-                textout.Text = st.Substring(24, st.Length-26);
+                textout.Text = reply.Substring(24, reply.Length-26);
 
                 // The reply carries line breaks as the two characters backslash n; they are turned
                 // into real newlines.
@@ -695,7 +695,7 @@ namespace WpfApp1
             return str;
         }
 
-        public void Recevierun(string value1, string value2)
+        public void ReceiveRun(string value1, string value2)
         {
             if (value2 != "")
             {

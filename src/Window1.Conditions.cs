@@ -9,10 +9,10 @@ namespace WpfApp1
     public partial class Window1 : Window
     {
         /// <summary>
-        /// r holds the highest character code and l the highest letter number seen in the entered
-        /// condition so far.
+        /// maxCode holds the highest character code and maxLetter the highest letter number seen in
+        /// the entered condition so far.
         /// </summary>
-        int r = 0, l = 0;
+        int maxCode = 0, maxLetter = 0;
 
         private void Others_Click(object sender, RoutedEventArgs e)
                 {
@@ -234,10 +234,10 @@ namespace WpfApp1
         //查看r或者l是否比当前最大值大，或是比当前最小值小
         public bool CheckMaxOrMin(string chose, int rr, int ll)
         {
-            if (r < rr + 64 && rr != 0)
-                r = rr + 64;
-            if (l < ll && ll != 0)
-                l = ll;
+            if (maxCode < rr + 64 && rr != 0)
+                maxCode = rr + 64;
+            if (maxLetter < ll && ll != 0)
+                maxLetter = ll;
             return true;
 
         }
@@ -245,17 +245,17 @@ namespace WpfApp1
         //查看r或者l是否比当前最大值大，或是比当前最小值小
         public bool CheckMaxOrMinPP(string chose, string value)
         {
-            char[] Classification = value.ToCharArray();
-            for (int i = 0; i < Classification.Length; i++)
+            char[] characters = value.ToCharArray();
+            for (int i = 0; i < characters.Length; i++)
             {
                 // Every character is read, so letters run together all count; brackets and commas
-                // lie below 'A' and never raise l.
-                int rr = Classification[i];
+                // lie below 'A' and never raise maxLetter.
+                int rr = characters[i];
                 int ll = rr - 64;
-                if (r < rr)
-                    r = rr;
-                if (l < ll && ll > 0)
-                    l = ll;
+                if (maxCode < rr)
+                    maxCode = rr;
+                if (maxLetter < ll && ll > 0)
+                    maxLetter = ll;
             }
 
             return true;
@@ -346,9 +346,9 @@ namespace WpfApp1
             else if (simTri.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "" && left.Text != "" && right.Text == "")
             {
                 StringMake(1);
-                Window2 send1 = new Window2();
-                send1.send = RecevieS;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveSimtri;
+                dialog.ShowDialog();
 
 
             }
@@ -361,17 +361,17 @@ namespace WpfApp1
             else if (rect.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "" && left.Text != "" && right.Text == "")
             {
                 StringMake(1);
-                Window2 send1 = new Window2();
-                send1.send = Recevierect;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveRect;
+                dialog.ShowDialog();
 
             }
             else if (rhom.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "" && left.Text != "" && right.Text == "")
             {
                 StringMake(1);
-                Window2 send1 = new Window2();
-                send1.send = Recevierhom;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveRhom;
+                dialog.ShowDialog();
             }
             else if (squr.IsChecked == true && lpoint.Text != "" && rpoint.Text != "")
             {
@@ -423,7 +423,7 @@ namespace WpfApp1
         /// <summary>
         /// r and l arrive as letter numbers 1..26; Window2 passes right first and left second.
         /// </summary>
-        public void RecevieS(int r, int l)
+        public void ReceiveSimtri(int r, int l)
         {   //从Window2中接受参数
             StringMake(0);
             if (r != 0 && l != 0)
@@ -434,7 +434,7 @@ namespace WpfApp1
 
             }
         }
-        public void Recevierect(int r, int l)
+        public void ReceiveRect(int r, int l)
         {   //从Window2中接受参数
             StringMake(0);
             if (r != 0 && l != 0)
@@ -444,7 +444,7 @@ namespace WpfApp1
 
             }
         }
-        public void Recevierhom(int r, int l)
+        public void ReceiveRhom(int r, int l)
         {   //从Window2中接受参数
             StringMake(0);
             if (r != 0 && l != 0)
@@ -530,9 +530,9 @@ namespace WpfApp1
             }
             else if (simTri.IsChecked == true && right.Text == "")
             {
-                Window2 send1 = new Window2();
-                send1.send = RecevieS;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveSimtri;
+                dialog.ShowDialog();
             }
             else if (tc.IsChecked == true)
             {
@@ -540,15 +540,15 @@ namespace WpfApp1
             }
             else if (rect.IsChecked == true && right.Text == "")
             {
-                Window2 send1 = new Window2();
-                send1.send = Recevierect;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveRect;
+                dialog.ShowDialog();
             }
             else if (rhom.IsChecked == true && right.Text == "")
             {
-                Window2 send1 = new Window2();
-                send1.send = Recevierhom;
-                send1.ShowDialog();
+                Window2 dialog = new Window2();
+                dialog.send = ReceiveRhom;
+                dialog.ShowDialog();
             }
             else if (squr.IsChecked == true && lpoint.Text != "" && rpoint.Text != "")
             {

@@ -24,8 +24,8 @@ namespace WpfApp1 {
         }
 
         //判断输入是否为26个字母之一
-        public bool CheckRC(int rightns) {
-            if (rightns < 65 || rightns > 90) {
+        public bool CheckRC(int letter) {
+            if (letter < 65 || letter > 90) {
                 MessageBox.Show("请输入大写字母A-Z");
                 return false;
             }
