@@ -155,7 +155,7 @@ namespace WpfApp1
                 j.X2 = (i + jg);
                 j.Y2 = yc+bj;
                 this.canvas1.Children.Add(j);
-                if (i / jg != 0 - 1)
+                if (i / jg != -1)
                 {
                     TextBlock t = new TextBlock();
                     t.Text = (i / jg + 1).ToString();
@@ -176,7 +176,7 @@ namespace WpfApp1
                 j.X2 = xc+bj;
                 j.Y2 = (i + jg);
                 this.canvas1.Children.Add(j);
-                if (i / jg != 0 - 1)
+                if (i / jg != -1)
                 {
                     TextBlock t = new TextBlock();
                     t.Text = (i / jg + 1).ToString();
@@ -400,14 +400,14 @@ namespace WpfApp1
                 dian = 1;
                 xian = 0;
                 chexiao = 0;
-                bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF0000"));
-                bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-                bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+                bd.Foreground = Brushes.Red;
+                bx.Foreground = Brushes.Black;
+                bundo.Foreground = Brushes.Black;
             }
             else if (dian == 1)
             {
                 dian = 0;
-                bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+                bd.Foreground = Brushes.Black;
             }
         }
 
@@ -424,14 +424,14 @@ namespace WpfApp1
                 p1.Y = -1;
                 p2.X = -1;
                 p2.Y = -1;
-                bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-                bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF0000"));
-                bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+                bd.Foreground = Brushes.Black;
+                bx.Foreground = Brushes.Red;
+                bundo.Foreground = Brushes.Black;
             }
             else if (xian == 1)
             {
                 xian = 0;
-                bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+                bx.Foreground = Brushes.Black;
                 p1.X = -1;
                 p1.Y = -1;
                 p2.X = -1;
@@ -453,9 +453,9 @@ namespace WpfApp1
             dian = 0;
             xian = 0;
             chexiao = 0;
-            bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-            bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-            bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+            bd.Foreground = Brushes.Black;
+            bx.Foreground = Brushes.Black;
+            bundo.Foreground = Brushes.Black;
         }
 
         //撤销标识被选中
@@ -466,14 +466,14 @@ namespace WpfApp1
                 chexiao = 1;
                 dian = 0;
                 xian = 0;
-                bd.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-                bx.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
-                bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF0000"));
+                bd.Foreground = Brushes.Black;
+                bx.Foreground = Brushes.Black;
+                bundo.Foreground = Brushes.Red;
             }
             else if (chexiao == 1)
             {
                 chexiao = 0;
-                bundo.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
+                bundo.Foreground = Brushes.Black;
             }
         }
 
@@ -623,7 +623,7 @@ namespace WpfApp1
                 byte[] postData = Encoding.UTF8.GetBytes(rawPostData);
                 // ContentLength must equal the byte count written below; UTF-8 byte length, not
                 // string length.
-                request.ContentLength = Encoding.UTF8.GetBytes(rawPostData).Length;
+                request.ContentLength = postData.Length;
                 using (Stream stream = request.GetRequestStream())
                 {
                     stream.Write(postData, 0, postData.Length);
@@ -769,7 +769,6 @@ namespace WpfApp1
                 dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 if (dialog.ShowDialog(this).Value)
                 {
-                    var dd = dialog.FileName;
                     WriteFile(dialog.FileName, textin.Text);
                     dialog = null;
                 }

@@ -15,12 +15,12 @@ namespace WpfApp1
         int maxCode = 0, maxLetter = 0;
 
         private void Others_Click(object sender, RoutedEventArgs e)
-                {
+        {
             if (tri.IsChecked == true)
                 del.Visibility = Visibility.Hidden;
             else
                 del.Visibility = Visibility.Visible;
-                }
+        }
 
         //生成条件函数，0高1低
         public void StringMake(int i)
@@ -261,7 +261,7 @@ namespace WpfApp1
             return true;
         }
 
-        //宣战按钮
+        //声明按钮
         private void Declare_Click(object sender, RoutedEventArgs e)
         {
             if (tri.IsChecked == true && lpoint.Text != "" && rpoint.Text != "" && point.Text != "")
