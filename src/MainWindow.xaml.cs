@@ -529,23 +529,14 @@ namespace WpfApp1
                         dialog = null;
                     }
                 }
-                // Clears the views and the problem even if the save dialog was cancelled.
-                this.canvas1.Children.Clear();
-                textin.Text = "";
-                textout.Text = "";
-                listin.Items.Clear();
-                Sformat();
-                Dformat();
             }
-            else
-            {
-                this.canvas1.Children.Clear();
-                textin.Text = "";
-                textout.Text = "";
-                listin.Items.Clear();
-                Sformat();
-                Dformat();
-            }
+            // Clears the views and the problem, also when the save dialog was cancelled.
+            this.canvas1.Children.Clear();
+            textin.Text = "";
+            textout.Text = "";
+            listin.Items.Clear();
+            Sformat();
+            Dformat();
         }
         private void Mopenf_Click(object sender, RoutedEventArgs e)
         {
@@ -730,22 +721,14 @@ namespace WpfApp1
                             dialog = null;
                         }
                     }
-                    this.canvas1.Children.Clear();
-                    textin.Text = "";
-                    textout.Text = "";
-                    listin.Items.Clear();
-                    Sformat();
-                    Dformat();
                 }
-                else
-                {
-                    this.canvas1.Children.Clear();
-                    textin.Text = "";
-                    textout.Text = "";
-                    listin.Items.Clear();
-                    Sformat();
-                    Dformat();
-                }
+                // Clears the views and the problem, also when the save dialog was cancelled.
+                this.canvas1.Children.Clear();
+                textin.Text = "";
+                textout.Text = "";
+                listin.Items.Clear();
+                Sformat();
+                Dformat();
             }
             else if (e.KeyStates == Keyboard.GetKeyStates(Key.O) && Keyboard.Modifiers == ModifierKeys.Control)
             {
